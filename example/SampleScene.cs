@@ -32,7 +32,7 @@ public static class SampleScene
     public static string Command(string line)
     {
         if (int.TryParse(line, out var frames))
-            for (var frame = 0; frame < frames; frame++) PlayerLoop.RunFrame();
+            while (frames-- > 0) PlayerLoop.RunFrame();
         else if (line.Split() is ["axis", var name, var value])
             Input.axes[name] = float.Parse(value);
         else if (line.Split() is ["mouse", var x, var y])

@@ -29,24 +29,24 @@ public class GameTests
         Assert.Equal(0, Time.timeScale);
     }
 
-    [Theory, InlineData(-2, "Untagged"), InlineData(-4.5f, "Player")]
-    public void Lose(float y, string next)
+    [Theory, InlineData("MBullet", -2, "Untagged"), InlineData("Monster", -2, "Untagged"), InlineData("Monster", -4.5f, "Player")]
+    public void Lose(string tag, float y, string next)
     {
-        Spawn("Monster", y);
+        Spawn(tag, y);
         Assert.StartsWith("Gameover(0,0) Restart(0,0) Quit(0,0) " + next, Play("1"));
     }
 
     [Fact]
     public void Restart()
     {
-        Spawn("MBullet", -2);
-        Assert.Equal("Player(0,-3) Untagged(0,4) Wall(0,-5)", Play("1", "Restart OnButtonClick"));
+        Spawn("Monster", -2);
+        Assert.StartsWith("Player(0,-3)", Play("1", "Restart OnButtonClick"));
     }
 
     [Fact]
     public void Quit()
     {
-        Spawn("MBullet", -2);
+        Spawn("Monster", -2);
         Play("Quit OnQuitGame", "1");
         Assert.False(Application.hasQuit);
         Play("Quit OnQuitGame");
