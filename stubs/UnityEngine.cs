@@ -46,7 +46,7 @@ public class MonoBehaviour : Component
 {
     internal bool started;
     public void InvokeRepeating(string methodName, float time, float repeatRate) => PlayerLoop.invokes.Add(new(this, methodName, repeatRate) { wait = time });
-    public void CancelInvoke(string methodName) => PlayerLoop.invokes.RemoveAll(i => i.behaviour == this && i.methodName == methodName);
+    public void CancelInvoke(string methodName) => PlayerLoop.invokes.RemoveAll(invoke => invoke.behaviour == this && invoke.methodName == methodName);
 }
 
 public class Rigidbody2D : Component
