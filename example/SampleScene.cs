@@ -5,13 +5,7 @@ using UnityEngine.SceneManagement;
 
 public static class SampleScene
 {
-    static GameObject Make(string tag, float y, bool active, params Component[] components)
-    {
-        var gameObject = new GameObject { tag = tag, position = new(0, y), activeSelf = active };
-        gameObject.components.AddRange(components);
-        foreach (var component in components) component.gameObject = gameObject;
-        return gameObject;
-    }
+    static GameObject Make(string tag, float y, bool active, params Component[] components) => new(components) { tag = tag, position = new(0, y), activeSelf = active };
 
     static GameObject Prefab(string tag, params Component[] scripts) => Make(tag, 0, false, [new Rigidbody2D(), new Collider2D(), .. scripts]);
 

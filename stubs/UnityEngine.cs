@@ -9,12 +9,7 @@ namespace UnityEngine;
 public class Object
 {
     public static GameObject Instantiate(GameObject original, Vector2 position, Quaternion rotation)
-    {
-        var copy = new GameObject { tag = original.tag, position = position };
-        copy.components.AddRange(original.components.Select(component => (Component)component.MemberwiseClone()));
-        copy.components.ForEach(component => component.gameObject = copy);
-        return copy;
-    }
+        => new(original.components.Select(component => (Component)component.MemberwiseClone()).ToArray()) { tag = original.tag, position = position };
 
     public static void Destroy(GameObject gameObject) { if (GameObject.scene.Remove(gameObject)) gameObject.SetActive(false); }
 }
@@ -22,11 +17,18 @@ public class Object
 public class GameObject
 {
     public static List<GameObject> scene = new();
-    public List<Component> components = new();
+    public List<Component> components;
     public string tag;
     public bool activeSelf = true;
     public Vector2 position;
-    public GameObject() => scene.Add(this);
+
+    public GameObject(params Component[] components)
+    {
+        scene.Add(this);
+        this.components = [.. components];
+        this.components.ForEach(component => component.gameObject = this);
+    }
+
     public GameObject transform => this;
 
     public void SetActive(bool value) { if (activeSelf && !value) PlayerLoop.Send(this, "OnDisable"); activeSelf = value; }
