@@ -31,7 +31,7 @@ public static class SampleScene
             Input.axes[name] = float.Parse(value);
         else if (line.Split() is ["mouse", var x, var y])
             Input.mousePosition = new(float.Parse(x), float.Parse(y));
-        else if (line.Split() is [var tag, var message] && GameObject.FindWithTag(tag) is GameObject target)
+        else if (line.Split() is [var tag, var message] && GameObject.FindWithTag(tag) is { } target)
             PlayerLoop.Send(target, message);
         return string.Join(" ", GameObject.scene.FindAll(o => o.activeSelf).ConvertAll(o => $"{o.tag}({o.position.X:0.#},{o.position.Y:0.#})"));
     }
@@ -39,6 +39,6 @@ public static class SampleScene
     public static void Main()
     {
         SceneManager.LoadSceneAsync("SampleScene");
-        while (!Application.hasQuit && Console.ReadLine() is string line) Console.WriteLine(Command(line));
+        while (!Application.hasQuit && Console.ReadLine() is { } line) Console.WriteLine(Command(line));
     }
 }

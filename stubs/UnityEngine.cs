@@ -1,4 +1,4 @@
-// Stand-in for Unity, not on these machines: what src/Assets calls, and the player loop.
+// Stand-in for Unity: what src/Assets calls, and the player loop.
 global using Vector2 = System.Numerics.Vector2;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +9,7 @@ namespace UnityEngine;
 public class Object
 {
     public static GameObject Instantiate(GameObject original, Vector2 position, Quaternion rotation)
-        => new(original.components.Select(component => (Component)component.MemberwiseClone()).ToArray()) { tag = original.tag, position = position };
+        => new([.. original.components.Select(component => (Component)component.MemberwiseClone())]) { tag = original.tag, position = position };
 
     public static void Destroy(GameObject gameObject) { if (GameObject.scene.Remove(gameObject)) gameObject.SetActive(false); }
 }
@@ -92,7 +92,7 @@ public static class PlayerLoop
     internal static List<Invoke> invokes = new();
 
     static T[] Active<T>() => GameObject.scene.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
-    static void Broadcast(string message) { foreach (var gameObject in GameObject.scene.ToArray()) if (gameObject.activeSelf) Send(gameObject, message); }
+    static void Broadcast(string message) { foreach (var behaviour in Active<MonoBehaviour>()) Call(behaviour, message); }
     public static void Send(GameObject target, string message, params object[] arguments) { foreach (var behaviour in target.components.OfType<MonoBehaviour>()) Call(behaviour, message, arguments); }
 
     static void Call(MonoBehaviour behaviour, string message, params object[] arguments)

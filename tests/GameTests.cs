@@ -20,27 +20,25 @@ public class GameTests
         Assert.DoesNotContain(monster, GameObject.scene);
     }
 
-    [Fact]
-    public void Win()
+    [Theory, InlineData(true, "Win"), InlineData(false, "Gameover")]
+    public void Win(bool shot, string screen)
     {
-        for (var frame = 0; frame < 300; frame++, Play("1"))
-            foreach (var monster in GameObject.FindGameObjectsWithTag("Monster")) Object.Destroy(monster);
-        Assert.StartsWith("Win(0,0) Restart(0,0) Quit(0,0)", Play("1"));
+        // Parks the wave off the field.
+        for (var frame = 0; frame < 3000; frame++, Play("1"))
+            foreach (var monster in GameObject.FindGameObjectsWithTag("Monster")) monster.position = new(50, 0);
+        var monsters = GameObject.FindGameObjectsWithTag("Monster");
+        Assert.Equal(5, monsters.Length);
+        foreach (var monster in monsters) if (shot) Object.Destroy(monster); else monster.position = new(0, -4.5f);
+        Assert.StartsWith(screen + "(0,0) Restart(0,0) Quit(0,0)", Play("2"));
         Assert.Equal(0, Time.timeScale);
     }
 
-    [Theory, InlineData("MBullet", -2, "Untagged"), InlineData("Monster", -2, "Untagged"), InlineData("Monster", -4.5f, "Player")]
-    public void Lose(string tag, float y, string next)
+    [Theory, InlineData("MBullet"), InlineData("Monster")]
+    public void LoseThenRestart(string tag)
     {
-        Spawn(tag, y);
-        Assert.StartsWith("Gameover(0,0) Restart(0,0) Quit(0,0) " + next, Play("1"));
-    }
-
-    [Fact]
-    public void Restart()
-    {
-        Spawn("Monster", -2);
-        Assert.StartsWith("Player(0,-3)", Play("1", "Restart OnButtonClick"));
+        Spawn(tag, -2);
+        Assert.StartsWith("Gameover(0,0) Restart(0,0) Quit(0,0) Untagged", Play("1"));
+        Assert.StartsWith("Player(0,-3)", Play("Restart OnButtonClick"));
     }
 
     [Fact]

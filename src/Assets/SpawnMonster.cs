@@ -24,7 +24,7 @@ public class SpawnMonster : MonoBehaviour
         if (enemies >= 5)
         {
             CancelInvoke("SpawnMonsters");
-            if (enemy.Length == 0)
+            if (enemy.Length == 0 && Time.timeScale > 0)
             {
                 win.SetActive(true);
                 Restart.SetActive(true);
@@ -40,13 +40,12 @@ public class SpawnMonster : MonoBehaviour
         if ( rnd < 0.2)
         {
             Instantiate(monster1, transform.position, Quaternion.identity);
-
+            enemies++;
         }
         else if (rnd < 0.4)
         {
             Instantiate(monster2, transform.position, Quaternion.identity);
-
+            enemies++;
         }
-        enemies++;
     }
 }
