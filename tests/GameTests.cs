@@ -29,7 +29,7 @@ public class GameTests
         var monsters = GameObject.FindGameObjectsWithTag("Monster");
         Assert.Equal(5, monsters.Length);
         foreach (var monster in monsters) if (shot) Object.Destroy(monster); else monster.position = new(0, -4.5f);
-        Assert.StartsWith(screen + "(0,0) Restart(0,0) Quit(0,0)", Play("2"));
+        Assert.StartsWith(screen + "(0,0) Restart(0,0) Quit(0,0) Player", Play("2"));
         Assert.Equal(0, Time.timeScale);
     }
 
